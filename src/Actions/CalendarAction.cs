@@ -655,8 +655,8 @@ namespace Calendar.Actions
                     for (int j = 0; j < evtCategoryList.Length; j++)
                     {
                         evtCategory = evtCategoryList[j];
-                        // Spaces around the commas are kept, so "a, b" does not match "b".
-                        if (category.ToLower() == evtCategory.ToLower())
+                        // Spaces around the commas are ignored, so "a, b" matches "b".
+                        if (category.Trim().ToLower() == evtCategory.Trim().ToLower())
                         {
                             return this.FindIn(eventSummary);
                         }

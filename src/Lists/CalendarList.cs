@@ -41,6 +41,9 @@ namespace Calendar.Lists
             // starts at the keyword or summary.
             CalendarAction parsed = ParseString(KeyKeywords.Substring(3));
             Clear();
+            // Nothing typed after "cal" gives no result.
+            if (parsed == null)
+                return 0;
             if (parsed.type == EventType.TaskList || parsed.type == EventType.EventList)
             {
                 #region ICAl List
@@ -81,9 +84,9 @@ namespace Calendar.Lists
                         TimeSpan ts = CalculateSum(parsed);
 
                         double minutes = ts.TotalMinutes;
-                        // Formats the total as hours:minutes without zero-padding. For example,
-                        // 135 minutes gives "2:15 " and 125 minutes gives "2:5 ".
-                        parsed.summary = Math.Floor(minutes / 60) + ":" + minutes % 60 + " ";
+                        // Formats the total as hours:minutes. For example, 135 minutes gives
+                        // "2:15 " and 125 minutes gives "2:05 ".
+                        parsed.summary = Math.Floor(minutes / 60) + ":" + (minutes % 60).ToString("00") + " ";
 
                     }
 
