@@ -56,8 +56,8 @@ namespace Calendar
             Properties.Settings.Default.KeywordTaskList = txtTaskList.Text;
 
             // The list is rebuilt from the grid in row order, so deleted rows disappear from the
-            // settings.
-            Properties.Settings.Default.Calendars.Clear();
+            // settings. It is a new list, so it is saved even where the default list was in use.
+            Properties.Settings.Default.Calendars = new System.Collections.Specialized.StringCollection();
             foreach (DataGridViewRow r in dataCalendars.Rows)
             {
                 // Rows with no name are skipped, which includes the grid's empty new-row line. A
