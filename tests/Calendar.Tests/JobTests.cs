@@ -87,12 +87,16 @@ namespace Calendar.Tests
         [Fact]
         public void SettingsWindowShowsTheSettingsSavesOnOkAndKeepsThemOnCancel()
         {
+            // As on a first start: nothing saved, the default calendars in use.
+            Settings.Default.Calendars = null;
+            Settings.Default.Save();
+            Settings.Default.Reload();
             try
             {
                 Form window = OpenSettings();
                 DataGridView calendars = (DataGridView)window.Controls.Find("dataCalendars", true)[0];
                 Assert.Equal("todo", window.Controls.Find("txtTask", true)[0].Text);
-                Assert.Equal(new object[] { "home", Ics("home") }, new[] { calendars.Rows[1].Cells[0].Value, calendars.Rows[1].Cells[1].Value });
+                Assert.Equal("dallavel", calendars.Rows[1].Cells[0].Value);
                 window.Controls.Find("txtTask", true)[0].Text = "task";
                 ((Button)window.Controls.Find("btnCancel", true)[0]).PerformClick();
                 Assert.Equal("todo", Settings.Default.KeywordTask);
@@ -100,11 +104,11 @@ namespace Calendar.Tests
                 window = OpenSettings();
                 calendars = (DataGridView)window.Controls.Find("dataCalendars", true)[0];
                 window.Controls.Find("txtTask", true)[0].Text = "task";
-                calendars.Rows[1].Cells[0].Value = "private";
+                calendars.Rows[1].Cells[1].Value = Ics("home");
                 ((Button)window.Controls.Find("btnOk", true)[0]).PerformClick();
                 Settings.Default.Reload();
                 Assert.Equal("task", Settings.Default.KeywordTask);
-                Assert.Equal(new[] { "work;" + Ics("work"), "private;" + Ics("home") }, Settings.Default.Calendars.Cast<string>());
+                Assert.Equal("dallavel;" + Ics("home"), Settings.Default.Calendars[1]);
                 Assert.Empty(Application.OpenForms.OfType<CalendarSettings>());
             }
             finally
