@@ -40,9 +40,14 @@ namespace DDay.iCal.Components
 
         #region Helpers
 
+        internal IEnumerable<ContentLine> Lines(string name)
+        {
+            return Children.OfType<ContentLine>().Where(l => l.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
+        }
+
         internal ContentLine Find(string name)
         {
-            return Children.OfType<ContentLine>().FirstOrDefault(l => l.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
+            return Lines(name).FirstOrDefault();
         }
 
         /// <summary>
@@ -138,10 +143,9 @@ namespace DDay.iCal.Components
             get
             {
                 List<string> values = new List<string>();
-                foreach (ContentLine line in Children.OfType<ContentLine>())
-                    if (line.Name.Equals("CATEGORIES", StringComparison.OrdinalIgnoreCase))
-                        foreach (Match m in Regex.Matches(line.Value + ",", @"((?:\\.|[^\\,])*),"))
-                            values.Add(Unescape(m.Groups[1].Value));
+                foreach (ContentLine line in Lines("CATEGORIES"))
+                    foreach (Match m in Regex.Matches(line.Value + ",", @"((?:\\.|[^\\,])*),"))
+                        values.Add(Unescape(m.Groups[1].Value));
                 return values.Count == 0 ? null : string.Join(",", values);
             }
             set { Set("CATEGORIES", value == null ? null : string.Join(",", value.Split(',').Select(Escape))); }
