@@ -87,7 +87,9 @@ namespace Calendar.Tests
         [Fact]
         public void SettingsWindowShowsTheSettingsSavesOnOkAndKeepsThemOnCancel()
         {
-            // As on a first start: nothing saved, the default calendars in use.
+            // As on a first start: the default calendars in use. Reset first saves every other
+            // setting, since Mono's very first save writes values still at their defaults as empty.
+            Settings.Default.Reset();
             Settings.Default.Calendars = null;
             Settings.Default.Save();
             Settings.Default.Reload();
