@@ -356,7 +356,8 @@ namespace Calendar.Lists
                 if (type == EventType.Event || type == EventType.Task || type == EventType.Sum)
                 {
                     start = start.Add(times[0].TimeOfDay);
-                    end = end.Add(times[1].TimeOfDay);
+                    // A sum's end may be the current moment, so only its date takes the time.
+                    end = end.Date.Add(times[1].TimeOfDay);
                 }
                 else if (type == EventType.TaskList || type == EventType.EventList)
                 {

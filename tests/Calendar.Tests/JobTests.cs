@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -51,6 +52,7 @@ namespace Calendar.Tests
                 Event("c", "0304T0900", "0304T1000", "home"));
 
             Assert.Contains("Sum:<b> 3:00 ", Type("cal sum +work 1.3. 10.3.").Single().CaptionRaw);
+            Assert.Equal(DateTime.Today.AddHours(8), ((CalendarAction)Type("cal sum 7:00 8:00").Single()).end);
         }
 
         [Fact]
