@@ -70,9 +70,10 @@ namespace Calendar.Tests
         public void ListTasksShowsOnlyOpenOnes()
         {
             Write("work", "BEGIN:VTODO\r\nUID:1\r\nSUMMARY:open\r\nSTATUS:NEEDS-ACTION\r\nEND:VTODO\r\n",
-                "BEGIN:VTODO\r\nUID:2\r\nSUMMARY:done\r\nSTATUS:COMPLETED\r\nCOMPLETED:20260301T100000Z\r\nEND:VTODO\r\n");
+                "BEGIN:VTODO\r\nUID:2\r\nSUMMARY:done\r\nSTATUS:COMPLETED\r\nCOMPLETED:20260301T100000Z\r\nEND:VTODO\r\n",
+                "BEGIN:VTODO\r\nUID:3\r\nEND:VTODO\r\n");
 
-            Assert.Equal("open", Type("cal todos").Cast<CalendarAction>().Single().summary);
+            Assert.Equal(new[] { "", "open" }, Type("cal todos").Cast<CalendarAction>().Select(a => a.summary).OrderBy(s => s));
         }
 
         [Fact]
