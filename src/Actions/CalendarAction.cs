@@ -346,10 +346,16 @@ namespace Calendar.Actions
                     }
 
                     StreamWriter writerEvents = new StreamWriter(iCalPath);
-                    foreach (string ics in icsEvents)
-                        writerEvents.WriteLine(ics);
-                    writerEvents.Close();
-                    writerEvents.Dispose();
+                    try
+                    {
+                        foreach (string ics in icsEvents)
+                            writerEvents.WriteLine(ics);
+                    }
+                    finally
+                    {
+                        writerEvents.Close();
+                        writerEvents.Dispose();
+                    }
 
                     iCal = iCalendar.LoadFromFile(iCalPath);
             }
@@ -365,7 +371,7 @@ namespace Calendar.Actions
             string _iCalPath = iCalPath;
             int pos = _iCalPath.LastIndexOfAny(new char[] { '/', '\\' });
             string calName = iCalPath.Substring(pos + 1);
-            calName = calName.Substring(0, calName.LastIndexOf('.'));
+            calName = Path.GetFileNameWithoutExtension(calName);
 
             return calName;
         }

@@ -493,10 +493,16 @@ namespace Calendar.Lists
                 }
 
                 StreamWriter sw = new StreamWriter(iCalPath);
-                foreach (string str in lista)
-                    sw.WriteLine(str);
-                sw.Close();
-                sw.Dispose();
+                try
+                {
+                    foreach (string str in lista)
+                        sw.WriteLine(str);
+                }
+                finally
+                {
+                    sw.Close();
+                    sw.Dispose();
+                }
                 iCal = iCalendar.LoadFromFile(iCalPath);
             }
             return iCal;
@@ -505,11 +511,10 @@ namespace Calendar.Lists
         private string GetCalendarName(string iCalPath)
         {
             // The name is the file name without its extension, for example "C:\cals\Work.ics"
-            // gives "Work". The file name must contain a dot, because LastIndexOf returns -1
-            // otherwise and Substring throws.
+            // gives "Work". A file name without an extension is the name as it is.
             int slash = iCalPath.LastIndexOfAny(new char[] { '/', '\\' });
             string calName = iCalPath.Substring(slash + 1);
-            calName = calName.Substring(0, calName.LastIndexOf('.'));
+            calName = Path.GetFileNameWithoutExtension(calName);
             return calName;
         }
         #endregion
