@@ -567,12 +567,12 @@ namespace Calendar.Actions
         #endregion
 
         /// <summary>
-        /// Here this is the filter and evt is the candidate. Its dates are checked against the
+        /// Here this is the candidate and evt is the filter. Its dates are checked against the
         /// filter's start and end dates, then its categories and summary against the filter's text.
         /// </summary>
         public bool Filter(CalendarAction evt)
         {
-            // This changes evt's own fields, not a copy.
+            // This puts the filter's own dates latest first, as the checks below expect.
             if (evt.start.CompareTo(evt.end) == -1)
             {
                 DateTime p = evt.start;
@@ -617,7 +617,7 @@ namespace Calendar.Actions
                  }
             }
 
-            // The candidate checks itself: the filter's categories are matched against the
+            // The filter checks the candidate: the filter's categories are matched against the
             // candidate's, and the filter's summary must appear in the candidate's summary.
             if (dateOk && evt.Filter(categories, summary))
                 return true;
