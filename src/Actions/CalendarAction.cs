@@ -65,11 +65,11 @@ namespace Calendar.Actions
             string summary = "", location = "", description = "", categories = "";
 
             if (e.Summary != null)
-                summary = (string)e.Summary;
+                summary = e.Summary;
             if (e.Location != null)
-                location = (string)e.Location;
+                location = e.Location;
             if (e.Description != null)
-                description = (string)e.Description;
+                description = e.Description;
             if (e.Category != null)
                 categories = e.Category;
 
@@ -100,11 +100,11 @@ namespace Calendar.Actions
             string summary = "", location = "", description = "", categories = "";
 
             if (e.Summary != null)
-                summary = (string)e.Summary;
+                summary = e.Summary;
             if (e.Location != null)
-                location = (string)e.Location;
+                location = e.Location;
             if (e.Description != null)
-                description = (string)e.Description;
+                description = e.Description;
             if (e.Category != null)
                 categories = e.Category;
 

@@ -436,7 +436,7 @@ namespace Calendar.Lists
                         if (ical_event.Status == TodoStatus.Completed)
                             continue;
 
-                        if (evt.Filter(ical_event.Category, Convert.ToString(ical_event.Summary)))
+                        if (evt.Filter(ical_event.Category, ical_event.Summary))
                         {
                             lista.Add(new CalendarAction(PluginBase, ical_event, calendar));
                         }
