@@ -368,8 +368,7 @@ namespace Calendar.Actions
         /// </summary>
         private string GetCalendarName(string iCalPath)
         {
-            string _iCalPath = iCalPath;
-            int pos = _iCalPath.LastIndexOfAny(new char[] { '/', '\\' });
+            int pos = iCalPath.LastIndexOfAny(new char[] { '/', '\\' });
             string calName = iCalPath.Substring(pos + 1);
             calName = Path.GetFileNameWithoutExtension(calName);
 
@@ -645,8 +644,7 @@ namespace Calendar.Actions
             if (eventCategory != null)
             {
 
-                string categoryString = eventCategory;
-                string[] categoryList = categoryString.Split(',');
+                string[] categoryList = eventCategory.Split(',');
                 string[] evtCategoryList;
                 string evtCategory;
                 string category;
