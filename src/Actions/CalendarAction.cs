@@ -185,9 +185,9 @@ namespace Calendar.Actions
                 }
                 catch (Exception e)
                 {
-                    string errMsg = @"c:/FARRCalendar.txt";
+                    string file = @"c:/FARRCalendar.txt";
                     // The error is appended to a log file and then passed on to the launcher.
-                    File.AppendAllText(errMsg, e.Message + "\n" + e.Source + "\n" + e.StackTrace + "\n" + e.Data + "\n\n");
+                    File.AppendAllText(file, e.Message + "\n" + e.Source + "\n" + e.StackTrace + "\n" + e.Data + "\n\n");
                     throw e;
                 }
             }
@@ -201,8 +201,8 @@ namespace Calendar.Actions
                     }
                     catch (Exception e)
                     {
-                        string errMsg = @"c:/FARRCalendar.txt";
-                        File.AppendAllText(errMsg, e.Message + "\n" + e.Source + "\n" + e.StackTrace + "\n" + e.Data + "\n\n");
+                        string file = @"c:/FARRCalendar.txt";
+                        File.AppendAllText(file, e.Message + "\n" + e.Source + "\n" + e.StackTrace + "\n" + e.Data + "\n\n");
                         throw e;
                     }
                 }
