@@ -469,25 +469,25 @@ namespace Calendar.Lists
                 // When loading fails, the file is rewritten in place with calendar headers added,
                 // then loaded again. An exception from that second load reaches the caller.
                 StreamReader sr = new StreamReader(iCalPath);
-                List<string> lista = new List<string>();
+                List<string> lines = new List<string>();
                 while (!sr.EndOfStream)
                 {
-                    lista.Add(sr.ReadLine());
+                    lines.Add(sr.ReadLine());
                 }
                 sr.Close();
                 sr.Dispose();
 
 
 
-                for (int i = 0; i < lista.Count; i++)
+                for (int i = 0; i < lines.Count; i++)
                 {
                     // The headers go just before the first VEVENT or VTODO, matched without regard
                     // to case. A file with neither is written back unchanged.
-                    if (lista[i].ToUpper() == "BEGIN:VEVENT" || lista[i].ToUpper() == "BEGIN:VTODO")
+                    if (lines[i].ToUpper() == "BEGIN:VEVENT" || lines[i].ToUpper() == "BEGIN:VTODO")
                     {
                         // Both inserts use index i, so X-WR-CALNAME ends up above METHOD:PUBLISH.
-                        lista.Insert(i, "METHOD:PUBLISH");
-                        lista.Insert(i, "X-WR-CALNAME:" + GetCalendarName(iCalPath));
+                        lines.Insert(i, "METHOD:PUBLISH");
+                        lines.Insert(i, "X-WR-CALNAME:" + GetCalendarName(iCalPath));
                         break;
                     }
                 }
@@ -495,8 +495,8 @@ namespace Calendar.Lists
                 StreamWriter sw = new StreamWriter(iCalPath);
                 try
                 {
-                    foreach (string str in lista)
-                        sw.WriteLine(str);
+                    foreach (string line in lines)
+                        sw.WriteLine(line);
                 }
                 finally
                 {
