@@ -345,16 +345,10 @@ namespace Calendar.Actions
                         }
                     }
 
-                    StreamWriter writerEvents = new StreamWriter(iCalPath);
-                    try
+                    using (StreamWriter writerEvents = new StreamWriter(iCalPath))
                     {
                         foreach (string ics in icsEvents)
                             writerEvents.WriteLine(ics);
-                    }
-                    finally
-                    {
-                        writerEvents.Close();
-                        writerEvents.Dispose();
                     }
 
                     iCal = iCalendar.LoadFromFile(iCalPath);

@@ -492,16 +492,10 @@ namespace Calendar.Lists
                     }
                 }
 
-                StreamWriter sw = new StreamWriter(iCalPath);
-                try
+                using (StreamWriter sw = new StreamWriter(iCalPath))
                 {
                     foreach (string line in lines)
                         sw.WriteLine(line);
-                }
-                finally
-                {
-                    sw.Close();
-                    sw.Dispose();
                 }
                 iCal = iCalendar.LoadFromFile(iCalPath);
             }
